@@ -1121,74 +1121,6 @@ namespace LanriZo
 		}
 		
 		/**** Código relacionado con el informe de la factura***/
-		string[] getLineas(string texto, int max_linea)
-		{
-			string[] ret;
-			int long_total = texto.Length;
-			ArrayList l = new ArrayList();
-			string linea = "";
-			
-			for(int i = 0; i < long_total; i ++)
-			{
-				if(texto.Substring(i, 1) == "\n")
-				{
-					l.Add(linea);
-					linea = "";
-				}
-				else
-				{
-					linea += texto.Substring(i, 1);
-					if(linea.Length == max_linea)
-					{
-						// Scans backwards for a space. If none is found before position 0, the
-						// whole max_linea block is emitted as it stands, cutting a word.
-						int j = max_linea - 1;
-						while(true)
-						{
-							if(linea.Substring(j, 1) == " " || j <= 0)
-								break;
-							j += -1;
-						}
-						if(j == 0)
-						{
-							l.Add(linea);
-							linea = "";
-						}
-						else
-						{
-							l.Add(linea.Substring(0, j));
-							// The text from the space onward stays in linea, so the next line
-							// starts with that space.
-							linea = linea.Substring(j, max_linea - j);
-						}
-					}
-				}
-			}
-			if(linea.Length > 0)
-			{
-				l.Add(linea);
-			}
-			
-			if(l.Count > 0)
-			{
-				ret = new string[l.Count];
-				int c = 0;
-				foreach(string sLinea in l)
-				{
-					ret[c] = sLinea;
-					c ++;
-				}
-			}
-			else
-			{
-				// Empty input still returns one empty line, because printLineaDetalle always reads
-				// detalle[0].
-				ret = new string[1];
-				ret[0] = "";
-			}
-			return ret;
-		}
-		
 		/// <summary>
 		/// Prints one page per call. cur_detalle and num_pag live on the form, so each call resumes
 		/// at the first line item not yet printed. When the next item would pass 255 mm, the page
@@ -1228,7 +1160,7 @@ namespace LanriZo
 					// Each concept is wrapped to 60 characters. The item's full height (font
 					// height times its line count) is checked before drawing, so an item is never
 					// split across two pages.
-					string[] lineas = getLineas(sDet, 60);
+					string[] lineas = Tools.getLineas(sDet, 60);
 					int num_det = lineas.Length;
 
 					// The font height is multiplied by CONVERT_PT_MM to get millimetres, because

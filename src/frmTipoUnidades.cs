@@ -1,0 +1,16 @@
+using System;
+using System.Windows.Forms;
+
+namespace LanriZo
+{
+    public class frmTipoUnidades : Form
+    {
+        public frmTipoUnidades()
+        {
+        }
+
+        public frmTipoUnidades(string id_unidad)
+        {
+        }
+    }
+}

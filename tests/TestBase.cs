@@ -1,0 +1,102 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace LanriZo.Tests
+{
+    /// <summary>
+    /// Each test runs in a new temporary folder, so it gets its own lanrizo.db. Modal windows
+    /// that a handler opens (message boxes, dialogs) are answered by a timer: OnModal sees each
+    /// one first, then it is closed with Answer.
+    /// </summary>
+    public abstract class TestBase : IDisposable
+    {
+        private readonly string previousDir;
+        private readonly string dir;
+        private readonly Timer timer;
+
+        protected readonly List<string> Messages = new List<string>();
+        protected DialogResult Answer = DialogResult.Yes;
+        protected Action<Form> OnModal;
+
+        protected TestBase()
+        {
+            previousDir = Environment.CurrentDirectory;
+            dir = Path.Combine(Path.GetTempPath(), "lanrizo-test-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            Environment.CurrentDirectory = dir;
+
+            timer = new Timer();
+            timer.Interval = 50;
+            timer.Tick += delegate { CloseModal(); };
+            timer.Start();
+        }
+
+        private void CloseModal()
+        {
+            foreach (Form form in new List<Form>(EnumerateForms()))
+            {
+                if (!form.Modal || !form.Visible)
+                    continue;
+                FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                if (text != null)
+                    Messages.Add((string)text.GetValue(form));
+                else if (OnModal != null)
+                    OnModal(form);
+                if (form.Visible)
+                    form.DialogResult = text != null ? Answer : DialogResult.Cancel;
+            }
+        }
+
+        private static IEnumerable<Form> EnumerateForms()
+        {
+            foreach (Form form in Application.OpenForms)
+                yield return form;
+        }
+
+        public void Dispose()
+        {
+            timer.Stop();
+            timer.Dispose();
+            Environment.CurrentDirectory = previousDir;
+            try { Directory.Delete(dir, true); } catch (IOException) { }
+        }
+
+        protected static T Get<T>(object owner, string field)
+        {
+            return (T)owner.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
+        }
+
+        protected static object Call(object owner, string method, params object[] args)
+        {
+            return owner.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(owner, args);
+        }
+
+        /// <summary>Calls a button's Click handler, as a click on it would.</summary>
+        protected static void Click(object owner, string handler)
+        {
+            Call(owner, handler, null, EventArgs.Empty);
+        }
+
+        protected static string Query(string sql)
+        {
+            DatosManager db = new DatosManager();
+            string value = db.getUniqueValue(sql);
+            db.dispose();
+            return value;
+        }
+
+        protected static void Exec(string sql)
+        {
+            DatosManager db = new DatosManager();
+            string error = db.executeNonQuery(sql);
+            db.dispose();
+            Assert.Equal("", error);
+        }
+    }
+}
