@@ -18,7 +18,8 @@ namespace LanriZo.Tests
     {
         private readonly string previousDir;
         private readonly string dir;
-        private readonly Timer timer;
+        private Timer timer;
+        private readonly HashSet<Form> handling = new HashSet<Form>();
 
         protected readonly List<string> Messages = new List<string>();
         protected DialogResult Answer = DialogResult.Yes;
@@ -31,17 +32,28 @@ namespace LanriZo.Tests
             Directory.CreateDirectory(dir);
             Environment.CurrentDirectory = dir;
 
+            StartTimer();
+        }
+
+        private void StartTimer()
+        {
             timer = new Timer();
             timer.Interval = 50;
-            timer.Tick += delegate { CloseModal(); };
+            timer.Tick += Tick;
             timer.Start();
         }
 
-        private void CloseModal()
+        /// <summary>
+        /// A new timer is started before the forms are handled, so that a modal window opened
+        /// from OnModal (a message box from a dialog's handler) is answered as well.
+        /// </summary>
+        private void Tick(object sender, EventArgs e)
         {
+            ((Timer)sender).Stop();
+            StartTimer();
             foreach (Form form in new List<Form>(EnumerateForms()))
             {
-                if (!form.Modal || !form.Visible)
+                if (!form.Modal || !form.Visible || !handling.Add(form))
                     continue;
                 FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                 if (text != null)
@@ -50,6 +62,7 @@ namespace LanriZo.Tests
                     OnModal(form);
                 if (form.Visible)
                     form.DialogResult = text != null ? Answer : DialogResult.Cancel;
+                handling.Remove(form);
             }
         }
 
