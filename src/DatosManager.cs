@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Data.SQLite;
 using System.IO;
@@ -16,6 +17,10 @@ namespace LanriZo
         public const string FICHERO = "lanrizo.db";
 
         private SQLiteConnection conexion;
+
+        // Lectores entregados por executeReader; dispose cierra los que sigan abiertos, que si no
+        // dejarían la base de datos bloqueada para escribir
+        private List<SQLiteDataReader> lectores = new List<SQLiteDataReader>();
 
         public DatosManager()
         {
@@ -71,6 +76,17 @@ namespace LanriZo
                     tabla.Rows.Add(Convert.ToString(lector[0]), Convert.ToString(lector[1]));
                 }
             }
+            if (combo.Sorted)
+            {
+                // Un combo Sorted ordena sus textos con String.Compare, pero SelectedValue sigue
+                // el orden de las filas: se ordenan igual para que el valor sea el del texto
+                DataRow[] filas = tabla.Select();
+                Array.Sort(filas, (a, b) => String.Compare((string)a[1], (string)b[1]));
+                DataTable ordenada = tabla.Clone();
+                foreach (DataRow fila in filas)
+                    ordenada.ImportRow(fila);
+                tabla = ordenada;
+            }
             combo.ValueMember = "valor";
             combo.DisplayMember = "texto";
             combo.DataSource = tabla;
@@ -96,7 +112,9 @@ namespace LanriZo
         /// </summary>
         public SQLiteDataReader executeReader(string sql, params SQLiteParameter[] parametros)
         {
-            return crearComando(sql, parametros).ExecuteReader();
+            SQLiteDataReader lector = crearComando(sql, parametros).ExecuteReader();
+            lectores.Add(lector);
+            return lector;
         }
 
         /// <summary>
@@ -138,6 +156,9 @@ namespace LanriZo
         /// </summary>
         public void dispose()
         {
+            foreach (SQLiteDataReader lector in lectores)
+                lector.Close();
+            lectores.Clear();
             if (conexion != null)
             {
                 conexion.Close();

@@ -86,12 +86,15 @@ namespace LanriZo
                     //Creamos una nueva entrada en la factura actual con sólo el concepto y el total
                     sql = "select max(id_entrada)+1 from ENTRADAS_FACTURA WHERE id_factura=" + sqlId(id_factura) + " and id_empresa=" + sqlId(id_empresa);
                     string id_entrada_max = dm.getUniqueValue(sql);
+                    // Sin líneas todavía, max()+1 viene vacío: es la línea 1, como en frmDetalle
+                    if (id_entrada_max == "")
+                        id_entrada_max = "1";
                     double suma = 0;
                     double sumaDescuento = 0;
                     double sumaImpuesto = 0;
                     sql = "select sum(total) from ENTRADAS_FACTURA where id_factura = " + sqlId(cboFactura.SelectedValue) + " and id_empresa=" + sqlId(id_empresa);
                     string value_str = dm.getUniqueValue(sql);
-                    if(value_str == "System.DBNull")
+                    if(value_str == "")
                         suma = 0;
                     else
                         suma = Double.Parse(value_str);

@@ -841,9 +841,9 @@ namespace LanriZo
 				
 				string s = dm.getUniqueValue(sSql);
 				double dBase;
-				// An invoice with no entries makes sum() come back as this text, which is treated
-				// as a base of 0.
-				if (s == "System.DBNull")
+				// An invoice with no entries makes sum() come back empty, which is treated as a
+				// base of 0.
+				if (s == "")
 					dBase = 0;
 				else
 					dBase = double.Parse(s);
@@ -1571,8 +1571,8 @@ namespace LanriZo
 				string sSql = "select sum(total) from ENTRADAS_FACTURA where id_factura = " + id_factura +
 								" and id_empresa=" + id_empresa;
 				field = dm.getUniqueValue(sSql);
-				// No entries gives this text from sum(), which is treated as 0.
-				if(field == "System.DBNull")
+				// No entries gives an empty sum(), which is treated as 0.
+				if(field == "")
 				{
 					dTotal = 0;
 				}

@@ -769,6 +769,10 @@ namespace LanriZo
 				System.GC.SuppressFinalize(sqlDatReader);
 				System.GC.SuppressFinalize(cmd);
 				System.GC.SuppressFinalize(conn);
+				// Already released: the clean-up after the try must not close them again
+				sqlDatReader = null;
+				cmd = null;
+				conn = null;
 
 				foreach (Concepto entrada in lineas)
 				{
