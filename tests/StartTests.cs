@@ -17,7 +17,6 @@ namespace LanriZo.Tests
 
                 TreeView menu = Get<TreeView>(main, "trvMenu");
                 menu.SelectedNode = menu.Nodes.Find("nodEmpresas", true)[0];
-                Call(main, "trvMenu_AfterSelect", menu, new TreeViewEventArgs(menu.SelectedNode));
                 Application.DoEvents();
 
                 DataGridView grid = Get<DataGridView>(main, "dgvEmpresas");
