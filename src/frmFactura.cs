@@ -720,8 +720,8 @@ namespace LanriZo
 			}
 			
 			// Only the first column, the description, is used to find the matching entry in
-			// cboPago.
-			s = dm.getUniqueValue("select b.descripcion, a.id_pago from FACTURAS as a, PAGOS as b where a.id_pago = b.id_pago and id_factura=" + id_factura);
+			// cboPago. The number alone is not unique: each company numbers its own invoices.
+			s = dm.getUniqueValue("select b.descripcion, a.id_pago from FACTURAS as a, PAGOS as b where a.id_pago = b.id_pago and id_factura=" + id_factura + " and a.id_empresa=" + id_empresa);
 			cboPago.SelectedIndex = cboPago.FindString(s);
 						
 			this.Height = 460;

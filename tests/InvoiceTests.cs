@@ -78,6 +78,19 @@ namespace LanriZo.Tests
         }
 
         [Fact]
+        public void ReopenedInvoiceShowsItsOwnCompanysPayment()
+        {
+            Exec("insert into PAGOS values (2, 'Contado')");
+            Exec("insert into EMPRESAS (id_empresa, nombre, borrado) values (2, 'Obras Gil', 0)");
+            Exec("insert into FACTURAS values (4, 2, 1, 2, 0, 0, '', 0, '', '2026-12-01T00:00:00', 0)");
+            AddInvoice(4, 0, 5, 21);
+            using (frmFactura form = new frmFactura("4", "2", "1", new DateTime(2026, 12, 1).ToString(), "False"))
+            {
+                Assert.Equal("Contado", Get<ComboBox>(form, "cboPago").Text);
+            }
+        }
+
+        [Fact]
         public void AnotherInvoiceIsAddedAsOneLineAndMarkedPaid()
         {
             AddInvoice(4, 0, 5, 21);
