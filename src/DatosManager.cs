@@ -65,27 +65,27 @@ namespace LanriZo
         /// </summary>
         public void loadCombo(ComboBox combo, string sql, params SQLiteParameter[] parametros)
         {
-            DataTable tabla = new DataTable();
-            tabla.Columns.Add("valor", typeof(string));
-            tabla.Columns.Add("texto", typeof(string));
+            List<string[]> filas = new List<string[]>();
             using (SQLiteCommand cmd = crearComando(sql, parametros))
             using (SQLiteDataReader lector = cmd.ExecuteReader())
             {
                 while (lector.Read())
                 {
-                    tabla.Rows.Add(Convert.ToString(lector[0]), Convert.ToString(lector[1]));
+                    filas.Add(new string[] { Convert.ToString(lector[0]), Convert.ToString(lector[1]) });
                 }
             }
             if (combo.Sorted)
             {
                 // Un combo Sorted ordena sus textos con String.Compare, pero SelectedValue sigue
                 // el orden de las filas: se ordenan igual para que el valor sea el del texto
-                DataRow[] filas = tabla.Select();
-                Array.Sort(filas, (a, b) => String.Compare((string)a[1], (string)b[1]));
-                DataTable ordenada = tabla.Clone();
-                foreach (DataRow fila in filas)
-                    ordenada.ImportRow(fila);
-                tabla = ordenada;
+                filas.Sort((a, b) => String.Compare(a[1], b[1]));
+            }
+            DataTable tabla = new DataTable();
+            tabla.Columns.Add("valor", typeof(string));
+            tabla.Columns.Add("texto", typeof(string));
+            foreach (string[] fila in filas)
+            {
+                tabla.Rows.Add(fila[0], fila[1]);
             }
             combo.ValueMember = "valor";
             combo.DisplayMember = "texto";
