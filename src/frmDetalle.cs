@@ -531,6 +531,7 @@ namespace LanriZo
         {
             frmAddProducto frm = new frmAddProducto(this);
             frm.ShowDialog();
+            frm.Dispose();
             // Runs even if the product dialog was closed without a choice, then the previous or
             // default iPrecio and iProducto are written back.
             numPrecio.Value = this.iPrecio;

@@ -1037,6 +1037,7 @@ namespace LanriZo
 		{
 			frmDetalle dlg = new frmDetalle(Constants.FACTURA, id_factura, id_empresa);
 			dlg.ShowDialog();
+			dlg.Dispose();
 			// The grid and totals are reloaded whatever the dialog result, so they always match
 			// the database.
 			loadDetalle();
@@ -1056,6 +1057,7 @@ namespace LanriZo
 			
 			frmDetalle dlg = new frmDetalle(Constants.FACTURA, id_factura, id_empresa, "" + dgvDetalle.SelectedRows[0].Cells[0].Value);
 			dlg.ShowDialog();
+			dlg.Dispose();
 			loadDetalle();
 			dgvDetalle.Refresh();
 			calculoImportes();
@@ -1745,6 +1747,7 @@ namespace LanriZo
 		{
 			frmAddFactura dlg = new frmAddFactura(id_factura, id_empresa, id_cliente);
 			dlg.ShowDialog();
+			dlg.Dispose();
 			loadDetalle();
 			dgvDetalle.Refresh();
 			calculoImportes();

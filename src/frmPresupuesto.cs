@@ -649,6 +649,7 @@ namespace LanriZo
 		{
 			frmDetalle detalle = new frmDetalle(Constants.PRESUPUESTO, this.id_presupuesto, this.id_empresa);
 			detalle.ShowDialog();
+			detalle.Dispose();
 			loadDetalle();
 			dgvDetalle.Refresh();
 		}
@@ -667,6 +668,7 @@ namespace LanriZo
 			frmDetalle detalle = new frmDetalle(Constants.PRESUPUESTO, this.id_presupuesto, this.id_empresa,
 					Convert.ToString(dgvDetalle.SelectedRows[0].Cells[0].Value));
 			detalle.ShowDialog();
+			detalle.Dispose();
 			loadDetalle();
 			dgvDetalle.Refresh();
 		}

@@ -250,6 +250,7 @@ namespace LanriZo
         {
             frmEmpresa empresaFrm = new frmEmpresa();
             empresaFrm.ShowDialog();
+            empresaFrm.Dispose();
             // The grid is reloaded whatever the dialog result was, because the dialog's outcome is
             // not inspected.
             this.loadEmpresas(); // refrescamos los datos del grid por si acaso
@@ -271,6 +272,7 @@ namespace LanriZo
             // el código de la empresa seleccionada en el grid
             frmEmpresa empresaFrm = new frmEmpresa(dgvEmpresas.SelectedRows[0].Cells[0].Value.ToString());
             empresaFrm.ShowDialog(); // mostramos el formulario para modificar la empresa
+            empresaFrm.Dispose();
             this.loadEmpresas(); // refrescamos los datos del grid por si acaso
             dgvEmpresas.Refresh();
         }
@@ -333,6 +335,7 @@ namespace LanriZo
         {
             frmCliente clienteFrm = new frmCliente();
             clienteFrm.ShowDialog();
+            clienteFrm.Dispose();
             this.loadClientes(); // refrescamos los datos del grid por si acaso
             dgvClientes.Refresh();
         }
@@ -352,6 +355,7 @@ namespace LanriZo
             // el código del cliente seleccionado en el grid
             frmCliente clienteFrm = new frmCliente(dgvClientes.SelectedRows[0].Cells[0].Value.ToString());
             clienteFrm.ShowDialog(); // mostramos el formulario para modificar el cliente
+            clienteFrm.Dispose();
             this.loadClientes(); // refrescamos los datos del grid por si acaso
             dgvClientes.Refresh();
         }
@@ -457,6 +461,7 @@ namespace LanriZo
                 // afterwards.
                 frmSELECT frm = new frmSELECT(sql);
                 frm.ShowDialog();
+                frm.Dispose();
             }
         }
 
@@ -464,6 +469,7 @@ namespace LanriZo
         {
             frmTipoUnidades tipoFrm = new frmTipoUnidades();
             tipoFrm.ShowDialog();
+            tipoFrm.Dispose();
             this.loadTiposUnidades(); // refrescamos los datos del grid por si acaso
             dgvTipoUnidad.Refresh();
         }
@@ -483,6 +489,7 @@ namespace LanriZo
             // el código del tipo de unidad seleccionado en el grid
             frmTipoUnidades tipoFrm = new frmTipoUnidades(dgvTipoUnidad.SelectedRows[0].Cells[0].Value.ToString());
             tipoFrm.ShowDialog(); // mostramos el formulario para modificar el tipo de unidad
+            tipoFrm.Dispose();
             this.loadTiposUnidades(); // refrescamos los datos del grid por si acaso
             dgvTipoUnidad.Refresh();
         }
@@ -540,6 +547,7 @@ namespace LanriZo
         {
             frmPresupuesto presFrm = new frmPresupuesto();
             presFrm.ShowDialog();
+            presFrm.Dispose();
             this.loadPresupuestos(); // refrescamos los datos del grid por si acaso
             dgvPresupuestos.Refresh();
         }
@@ -565,6 +573,7 @@ namespace LanriZo
                 dgvPresupuestos.SelectedRows[0].Cells[5].Value.ToString(), // fecha del presupuesto
                 dgvPresupuestos.SelectedRows[0].Cells[6].Value.ToString()); // estado del presupuesto
             presFrm.ShowDialog(); // mostramos el formulario para modificar el presupuesto
+            presFrm.Dispose();
             this.loadPresupuestos(); // refrescamos los datos del grid por si acaso
             dgvPresupuestos.Refresh();
         }
@@ -637,6 +646,7 @@ namespace LanriZo
         {
             frmFactura facturaFrm = new frmFactura();
             facturaFrm.ShowDialog();
+            facturaFrm.Dispose();
             this.loadFacturas(); // refrescamos los datos del grid por si acaso
             dgvFacturas.Refresh();
         }
@@ -662,6 +672,7 @@ namespace LanriZo
                 dgvFacturas.SelectedRows[0].Cells[5].Value.ToString(), // fecha de la factura
                 dgvFacturas.SelectedRows[0].Cells[7].Value.ToString()); // estado de la factura
             facturaFrm.ShowDialog(); // mostramos el formulario para modificar la factura
+            facturaFrm.Dispose();
             this.loadFacturas(); // refrescamos los datos del grid por si acaso
             dgvFacturas.Refresh();
         }
@@ -729,6 +740,7 @@ namespace LanriZo
         {
             frmFormaPago pagoFrm = new frmFormaPago();
             pagoFrm.ShowDialog();
+            pagoFrm.Dispose();
             this.loadFormasPago(); // refrescamos los datos del grid por si acaso
             dgvPago.Refresh();
         }
@@ -748,6 +760,7 @@ namespace LanriZo
             // el código de la forma de pago seleccionado en el grid
             frmFormaPago pagoFrm = new frmFormaPago(dgvPago.SelectedRows[0].Cells[0].Value.ToString());
             pagoFrm.ShowDialog(); // mostramos el formulario para modificar la forma de pago
+            pagoFrm.Dispose();
             this.loadFormasPago(); // refrescamos los datos del grid por si acaso
             dgvPago.Refresh();
         }
@@ -942,6 +955,7 @@ namespace LanriZo
             // reloaded from the static query after it closes.
             frmFiltro filtroFrm = new frmFiltro("P");
             filtroFrm.ShowDialog();
+            filtroFrm.Dispose();
             this.loadPresupuestos(); // refrescamos los datos del grid
             dgvPresupuestos.Refresh();
         }
@@ -952,6 +966,7 @@ namespace LanriZo
             // once it closes.
             frmFiltro filtroFrm = new frmFiltro("F");
             filtroFrm.ShowDialog();
+            filtroFrm.Dispose();
             this.loadFacturas(); // refrescamos los datos del grid
             dgvFacturas.Refresh();
         }
@@ -998,6 +1013,7 @@ namespace LanriZo
         {
             frmProductos prodFrm = new frmProductos();
             prodFrm.ShowDialog();
+            prodFrm.Dispose();
             this.loadProductos(); // refrescamos los datos del grid por si acaso
             dgvProductos.Refresh();
         }
@@ -1012,6 +1028,7 @@ namespace LanriZo
 
             frmProductos prodFrm = new frmProductos(dgvProductos.SelectedRows[0].Cells[0].Value.ToString());
             prodFrm.ShowDialog(); // mostramos el formulario para modificar el producto
+            prodFrm.Dispose();
             this.loadProductos(); // refrescamos los datos del grid por si acaso
             dgvProductos.Refresh();
         }

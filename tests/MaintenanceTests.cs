@@ -135,6 +135,26 @@ namespace LanriZo.Tests
             }
         }
 
+        [Fact]
+        public void ProductDialogIsDisposedWhenItCloses()
+        {
+            using (frm_LanriZo main = new frm_LanriZo())
+            {
+                main.Show();
+                Form dialog = null;
+                OnModal = form =>
+                {
+                    dialog = form;
+                    Click(form, "btnGuardar_Click");
+                    Click(form, "btnSalir_Click");
+                };
+                Click(main, "btnNewProducto_Click");
+
+                Assert.Equal(new[] { "El campo 'Código' no puede estar vacío" }, Messages);
+                Assert.True(dialog.IsDisposed);
+            }
+        }
+
         private static void SelectRow(DataGridView grid, string text)
         {
             grid.ClearSelection();
