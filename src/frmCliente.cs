@@ -450,6 +450,9 @@ namespace LanriZo
 			catch (Exception ex)
 			{
 				Console.WriteLine("Exception message: " + ex.Message);
+				// Con la ficha a medias, guardar borraría los datos que no se cargaron
+				MessageBox.Show("No se han podido cargar los datos del cliente: " + ex.Message, "Error de carga", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				this.btnGuardar.Enabled = false;
 			}
 			if (sQLiteDataReader != null)
 			{

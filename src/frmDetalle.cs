@@ -333,7 +333,7 @@ namespace LanriZo
                     "where a.id_unidad=b.id_unidad and a." + this.clave + "=" + id + " and a.id_empresa=" +
                     id_empresa + " and id_entrada=" + id_entrada;
                 // Read() runs without its result being checked; with no row, the indexer throws
-                // and the catch leaves the controls at their defaults.
+                // and the catch shows the error and disables Guardar.
                 rdr = datos.executeReader(sql);
 
                 // Solo leemos una línea
@@ -380,6 +380,10 @@ namespace LanriZo
             catch (Exception ex)
             {
                 Console.WriteLine("Exception message: " + ex.Message);
+                // Guardar escribiría los valores por defecto sobre la línea guardada
+                MessageBox.Show("No se ha podido cargar el concepto: " + ex.Message,
+                    "Error de carga", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                this.btnGuardar.Enabled = false;
             }
             // Runs after the catch as well, so the reader and connection are released even when
             // loading fails.

@@ -831,8 +831,8 @@ namespace LanriZo
             #region loadForm
                 /// <summary>
                 /// Fills the form from the EMPRESAS row whose id is id_empresa. If anything fails,
-                /// the exception is written to the console, and the fields set before the failure
-                /// keep their values.
+                /// the error is shown and Guardar is disabled, so the fields that were not loaded
+                /// cannot overwrite the stored company.
                 /// </summary>
                 private void loadForm()
                 {
@@ -910,6 +910,8 @@ namespace LanriZo
                     catch(Exception ex)
                     {
                         Console.WriteLine("Exception message: " + ex.Message);
+                        MessageBox.Show("No se han podido cargar los datos de la empresa: " + ex.Message, "Error de carga", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        this.btnGuardar.Enabled = false;
                     }
 
                     // The reader is closed outside the try, so it is also released after an

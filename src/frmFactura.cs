@@ -745,8 +745,8 @@ namespace LanriZo
 				
 				reader.Read();
 				// These casts need the exact stored types: integer for the term, float for the
-				// discount and tax. Any other type throws, and that is logged here, leaving the
-				// remaining fields unset.
+				// discount and tax. Any other type throws, and that is shown here with Guardar
+				// disabled, so the remaining unset fields are not saved over the invoice.
 				long l = (long) reader[0];
 				nupPlazo.Value = (decimal) l;
 				float f = (float) reader[1];
@@ -761,6 +761,9 @@ namespace LanriZo
 	        catch (Exception exc)
 			{
 				Console.WriteLine("Exception message: " + exc.Message);
+				MessageBox.Show("No se han podido cargar los datos de la factura: " + exc.Message,
+					"Error de carga", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				btnGuardar.Enabled = false;
 			}
 			
 			if (reader != null)

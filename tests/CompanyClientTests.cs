@@ -97,6 +97,19 @@ namespace LanriZo.Tests
         }
 
         [Fact]
+        public void RecordThatDoesNotLoadIsNotSavedOver()
+        {
+            QuoteTests.AddCompanyClientAndUnit();
+            Exec("update EMPRESAS set fax=null");
+            Exec("update CLIENTES set fax=null");
+            Assert.False(Get<Button>(new frmEmpresa("1"), "btnGuardar").Enabled);
+            Assert.False(Get<Button>(new frmCliente("1"), "btnGuardar").Enabled);
+            Assert.Equal(2, Messages.Count);
+            Assert.StartsWith("No se han podido cargar los datos de la empresa: ", Messages[0]);
+            Assert.StartsWith("No se han podido cargar los datos del cliente: ", Messages[1]);
+        }
+
+        [Fact]
         public void CompanyOrClientInUseIsNotDeleted()
         {
             QuoteTests.AddCompanyClientAndUnit();

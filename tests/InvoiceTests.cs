@@ -111,6 +111,21 @@ namespace LanriZo.Tests
         }
 
         [Fact]
+        public void InvoiceOrLineThatDoesNotLoadIsNotSavedOver()
+        {
+            Exec("insert into FACTURAS values (4, 1, 1, 1, 30, 5, null, 21, 'IVA', '2026-12-01T00:00:00', 0)");
+            Exec("insert into ENTRADAS_FACTURA values (4, 1, 1, 2, 1, null, 50, 100)");
+            using (frmFactura form = Open("4", "False"))
+            {
+                Assert.False(Get<Button>(form, "btnGuardar").Enabled);
+            }
+            Assert.False(Get<Button>(new frmDetalle(Constants.FACTURA, "4", "1", "1"), "btnGuardar").Enabled);
+            Assert.Equal(2, Messages.Count);
+            Assert.StartsWith("No se han podido cargar los datos de la factura: ", Messages[0]);
+            Assert.StartsWith("No se ha podido cargar el concepto: ", Messages[1]);
+        }
+
+        [Fact]
         public void PaidInvoiceIsReadOnlyAndNotDeleted()
         {
             AddInvoice(4, 1, 0, 0);
