@@ -533,11 +533,12 @@ namespace LanriZo
         }
         private void btnProducto_Click(object sender, EventArgs e)
         {
+            // Sin elegir producto se vuelven a escribir el precio y el concepto tecleados
+            this.iPrecio = numPrecio.Value;
+            this.iProducto = txtConcepto.Text;
             frmAddProducto frm = new frmAddProducto(this);
             frm.ShowDialog();
             frm.Dispose();
-            // Runs even if the product dialog was closed without a choice, then the previous or
-            // default iPrecio and iProducto are written back.
             numPrecio.Value = this.iPrecio;
             txtConcepto.Text = this.iProducto;
         }

@@ -156,6 +156,8 @@ namespace LanriZo.Tests
         {
             Exec("insert into PRODUCTOS values ('TOR-8', 'Tornillo 8 mm', 0.35)");
             frmDetalle linea = new frmDetalle(Constants.FACTURA, "1", "1");
+            Get<TextBox>(linea, "txtConcepto").Text = "Mano de obra";
+            Get<NumericUpDown>(linea, "numPrecio").Value = 45;
             bool stillOpen = false;
             OnModal = form =>
             {
@@ -167,7 +169,8 @@ namespace LanriZo.Tests
 
             Assert.True(stillOpen);
             Assert.Equal(new[] { "Debe existir o tener seleccionado un producto" }, Messages);
-            Assert.Null(linea.iProducto);
+            Assert.Equal("Mano de obra", Get<TextBox>(linea, "txtConcepto").Text);
+            Assert.Equal(45m, Get<NumericUpDown>(linea, "numPrecio").Value);
         }
     }
 }
