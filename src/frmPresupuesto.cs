@@ -629,12 +629,12 @@ namespace LanriZo
 		}
 
 		/// <summary>
-		/// Accepting a quote is the only thing that enables invoice generation, and it locks
-		/// client, date and line items at the same time.
+		/// Accepting a saved quote is the only thing that enables invoice generation, and it
+		/// locks client, date and line items at the same time.
 		/// </summary>
 		private void chkAceptado_CheckedChanged(object sender, System.EventArgs e)
 		{
-			btnGenerarFactura.Enabled = this.chkAceptado.Checked;
+			btnGenerarFactura.Enabled = this.chkAceptado.Checked && this.modo == Constants.MODO_EDICION;
 			this.cboCliente.Enabled = !this.chkAceptado.Checked;
 			panDetalle.Enabled = !this.chkAceptado.Checked;
 			this.datFechaPresupuesto.Enabled = !this.chkAceptado.Checked;

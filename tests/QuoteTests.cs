@@ -114,6 +114,10 @@ namespace LanriZo.Tests
         [Fact]
         public void AcceptedQuoteGeneratesInvoiceAndLocks()
         {
+            frmPresupuesto nuevo = new frmPresupuesto();
+            Get<CheckBox>(nuevo, "chkAceptado").Checked = true;
+            Assert.False(Get<Button>(nuevo, "btnGenerarFactura").Enabled);
+
             Exec("insert into PRESUPUESTOS values (10, 1, 1, '2026-12-01T00:00:00', 0)");
             Exec("insert into ENTRADAS_PRESUPUESTO values (10, 1, 1, 2, 1, 'Mano de obra', 30.5, 61)");
             using (frmPresupuesto form = Open("10", "False"))
