@@ -677,10 +677,11 @@ namespace LanriZo
 		/// Copies this quote's line items under header id in the quote or invoice item table
 		/// selected by destino, renumbering id_entrada from 1 in the source order. Empty numeric
 		/// values are written as SQL null, and quotes in the concept text are doubled for the
-		/// string literal.
+		/// string literal. Returns false if any line could not be copied.
 		/// </summary>
-		private void copiarDetalle(char destino, long id)
+		private bool copiarDetalle(char destino, long id)
 		{
+			bool copiado = true;
 			DatosManager datos = new DatosManager();
 			string sTabla = "", sCampoCab = "", nomObjeto = "", sInsertar = "";
 			ArrayList lineas = new ArrayList();
@@ -796,6 +797,7 @@ namespace LanriZo
 					{
 						MessageBox.Show("Hubo un problema al copiar conceptos para " + nomObjeto + " nº " + id + ": " + sInsertar, "Error de copia",
 								MessageBoxButtons.OK, MessageBoxIcon.Error);
+						copiado = false;
 					}
 
 					iLinea++;
@@ -805,6 +807,7 @@ namespace LanriZo
 			{
 				MessageBox.Show("Error al copiar conceptos para " + nomObjeto + ": " + exp.Message, "Error de copia",
 						MessageBoxButtons.OK, MessageBoxIcon.Error);
+				copiado = false;
 			}
 
 			if(sqlDatReader != null)
@@ -826,6 +829,7 @@ namespace LanriZo
 			}
 
 			datos.dispose();
+			return copiado;
 		}
 
 		/// <summary>
@@ -934,7 +938,7 @@ namespace LanriZo
 					{
 						// Lines are copied only after the header exists and the counter has moved
 						// on, so they point to a real invoice number.
-						copiarDetalle(Constants.FACTURA, new_id_fac);
+						bResult = copiarDetalle(Constants.FACTURA, new_id_fac);
 					}
 				}
 
@@ -1063,7 +1067,7 @@ namespace LanriZo
 					}
 					else
 					{
-						copiarDetalle(Constants.PRESUPUESTO, new_id_pres);
+						bResult = copiarDetalle(Constants.PRESUPUESTO, new_id_pres);
 					}
 				}
 
