@@ -79,9 +79,13 @@ namespace LanriZo
                 bool success = true;
                 try
                 {
+                    // Todo en una transacción: la factura sólo queda pagada si su línea se añade
+                    dm.executeNonQuery("begin transaction");
                     //Marcamos la factura añadida como pagada
                     sql = "update FACTURAS set pagado=1 where id_factura=" + sqlId(cboFactura.SelectedValue) + " and id_empresa=" + sqlId(id_empresa);
                     sql = dm.executeNonQuery(sql);
+                    if (sql.Length > 0)
+                        throw new Exception(sql);
 
                     //Creamos una nueva entrada en la factura actual con sólo el concepto y el total
                     sql = "select max(id_entrada)+1 from ENTRADAS_FACTURA WHERE id_factura=" + sqlId(id_factura) + " and id_empresa=" + sqlId(id_empresa);
@@ -134,6 +138,7 @@ namespace LanriZo
                     dr.Dispose();
                     GC.SuppressFinalize(dr);
                 }
+                dm.executeNonQuery(success ? "commit" : "rollback");
                 dm.dispose();
                 if (success)
                     this.Close();

@@ -108,6 +108,13 @@ namespace LanriZo.Tests
             AddInvoice(7, 0, 0, 0);
             Click(new frmAddFactura("5", "1", "1"), "btnGuardar_Click");
             Assert.Equal("2|[ Factura nº 7 ]|0", Query("select id_entrada||'|'||concepto||'|'||total from ENTRADAS_FACTURA where id_factura=5 and id_entrada=2"));
+
+            // If the line can't be written, the other invoice is not left marked paid
+            AddInvoice(8, 0, 0, 0);
+            Exec("create trigger lleno before insert on ENTRADAS_FACTURA begin select raise(abort, 'disco lleno'); end");
+            Click(new frmAddFactura("5", "1", "1"), "btnGuardar_Click");
+            Assert.Contains("disco lleno", Messages[Messages.Count - 1]);
+            Assert.Equal("False", Query("select pagado from FACTURAS where id_factura=8"));
         }
 
         [Fact]
