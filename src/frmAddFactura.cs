@@ -53,6 +53,7 @@ namespace LanriZo
             catch (Exception ex)
             {
                 Console.WriteLine("Exception message: " + ex.Message);
+                MessageBox.Show("No se han podido cargar las facturas: " + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             if (dr != null)
             {

@@ -1253,6 +1253,7 @@ namespace LanriZo
                     {
                         this.txtLogo.Text = open.FileName;
                     }
+                    open.Dispose();
                 }
             #endregion
         #endregion

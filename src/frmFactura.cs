@@ -1541,6 +1541,7 @@ namespace LanriZo
 				}
 			}
 			
+			arialBold.Dispose();
 			return yPos;
 		}
 		

@@ -1479,11 +1479,14 @@ namespace LanriZo
 			{
 				Console.WriteLine("Exception message: " + exp.Message);
 			}
-			// The reader is closed outside the try block, so if executeReader itself throws, dr is
+			// The reader is closed outside the try block; if executeReader itself threw, dr is
 			// still null here.
-			dr.Close();
-			dr.Dispose();
-			GC.SuppressFinalize(dr);
+			if(dr != null)
+			{
+				dr.Close();
+				dr.Dispose();
+				GC.SuppressFinalize(dr);
+			}
 			datos.dispose();
 
 		}
@@ -1603,6 +1606,7 @@ namespace LanriZo
 				}
 			}
 
+			fuenteDetalle.Dispose();
 			return yPos;
 		}
 
